@@ -2,6 +2,10 @@ using UnityEngine;
 
 public partial class CloudGeneratorScript : MonoBehaviour
 {
+    public int StartClouds;
+    public GameObject CloudPrefab;
+    public float CloudFloor, CloudCeiling;
+
     // Start is called before the first frame update
     void Start()
     {

@@ -2,6 +2,9 @@ using UnityEngine;
 
 public partial class CloudScript : MonoBehaviour
 {
+    public float CloudSpeed, CloudSpeedVariation;
+    public Sprite[] SpritesList;
+
     // Start is called before the first frame update
     void Start()
     {

@@ -2,6 +2,8 @@ using UnityEngine;
 
 public partial class PlayerInput : MonoBehaviour
 {
+    public float Speed, MaxSpeed, Acceleration, Drag;
+
     // Start is called before the first frame update
     void Start()
     {

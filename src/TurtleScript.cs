@@ -2,6 +2,8 @@ using UnityEngine;
 
 public partial class TurtleScript : MonoBehaviour
 {
+    public float Speed;
+
     // Start is called before the first frame update
     void Start()
     {
